@@ -595,9 +595,9 @@ namespace WhosWhoAtFishSchool
                 canvas_Finished.Visibility = Visibility.Visible;
                 // The finishing time is parsed from the display text in the same format that
                 // ShowTime produces (minutes before the ".", seconds after).
-                string time = this.numericIndicator.Value.ToString();
-                // If the text holds no ".", IndexOf returns -1, so Substring(0) yields the whole
-                // string as the seconds.
+                string time = this.numericIndicator.Value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+                // The "0.00" format always gives a "." followed by two digits of seconds, so a
+                // whole minute reads "2.00" and ten seconds read ".10".
                 string seconds = time.Substring(time.IndexOf(".") + 1);
                 string minutes = "0";
                 if (time.IndexOf(".") > -1 && time.Substring(0, time.IndexOf(".")).Replace(".", "") != "0")
