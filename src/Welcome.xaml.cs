@@ -21,6 +21,7 @@ namespace WhosWhoAtFishSchool
         readonly System.Windows.Resources.StreamResourceInfo _musicFile = Application.GetResourceStream(new Uri("sound/Hide-And-Seek__01m37s__April_2006__01.mp3", UriKind.Relative));
         private MediaElement _music;
         private DispatcherTimer _gameClock = new DispatcherTimer();
+        private Random _bubbleGenerator = new Random();
 
         /// <summary>
         /// Builds the game screen and starts the half-second animation timer, the wave motion, the
@@ -52,9 +53,9 @@ namespace WhosWhoAtFishSchool
         }
 
         /// <summary>
-        /// Scales Canvas_Main from its 724x768 design size to the host's current size, then centres
-        /// it. The scale pivots on the top-left corner (CenterX/CenterY of 0), so only the left
-        /// offset has to be set.
+        /// Scales Canvas_Main evenly from its 724x768 design size to the host's current height,
+        /// then centres it. The scale pivots on the top-left corner (CenterX/CenterY of 0), so only
+        /// the left offset has to be set.
         /// </summary>
         private void Content_Resized(object sender, EventArgs e)
         {
@@ -62,7 +63,7 @@ namespace WhosWhoAtFishSchool
             double w = Application.Current.Host.Content.ActualWidth;
 
             ScaleTransform transform = new ScaleTransform();
-            transform.ScaleX = h / this._startingWidth;
+            transform.ScaleX = h / this._startingHeight;
             transform.ScaleY = h / this._startingHeight;
             transform.CenterX = 0;
             transform.CenterY = 0;
@@ -88,11 +89,12 @@ namespace WhosWhoAtFishSchool
         }
 
         /// <summary>
-        /// Restarts playback by building a new player rather than rewinding the one that just
-        /// ended.
+        /// Restarts playback by removing the player that just ended and building a new one rather
+        /// than rewinding it.
         /// </summary>
         private void MediaEnded(object sender, RoutedEventArgs e)
         {
+            this.Canvas_Main.Children.Remove(this._music);
             this.PlayMusic();
         }
 
@@ -118,9 +120,9 @@ namespace WhosWhoAtFishSchool
         /// </summary>
         private void AddTime()
         {
-            // A whole-number value such as "0" contains no ".", so minutes stays "0" and no reset
-            // happens.
-            string time = this.numericIndicator.Value.ToString();
+            // The "0.00" format always gives a ".", so a whole minute such as 10 reads "10.00"
+            // and under a minute such as 0.05 keeps minutes at "0".
+            string time = this.numericIndicator.Value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
             string minutes = "0";
             if (time.IndexOf(".") > -1 && time.Substring(0, time.IndexOf(".")).Replace(".", "") != "0")
             {
@@ -386,13 +388,18 @@ namespace WhosWhoAtFishSchool
         /// Loads a fresh bubble from the embedded AirBubble.xaml resource on every call and adds it
         /// to target. It then animates the bubble upward 1000 px over riseRate, wobbles it
         /// sideways, and grows it from its default size to the given scale over 500 ms. beginTime
-        /// delays the whole storyboard, which staggers the bubbles within a burst.
+        /// delays the whole storyboard, which staggers the bubbles within a burst. The bubble is
+        /// removed from target when the rise ends.
         /// </summary>
         private void MakeBubble(Canvas target, double startTop, double startLeft, TimeSpan beginTime, double scale, TimeSpan riseRate)
         {
-            Random generator = new Random();
+            Random generator = this._bubbleGenerator;
             System.IO.Stream s = this.GetType().Assembly.GetManifestResourceStream("WhosWhoAtFishSchool.AirBubble.xaml");
-            string xaml = new System.IO.StreamReader(s).ReadToEnd();
+            string xaml;
+            using (System.IO.StreamReader reader = new System.IO.StreamReader(s))
+            {
+                xaml = reader.ReadToEnd();
+            }
             Canvas mainCanvas = System.Windows.Markup.XamlReader.Load(xaml) as Canvas;
             mainCanvas.Name = "AirBubble";
             mainCanvas.SetValue(Canvas.LeftProperty, startLeft);
@@ -414,7 +421,7 @@ namespace WhosWhoAtFishSchool
             animationFromLeft.AutoReverse = true;
             animationFromLeft.RepeatBehavior = System.Windows.Media.Animation.RepeatBehavior.Forever;
             // The sideways wobble goes 0.1 to 2.999 px to each side of startLeft. The wobble
-            // autoreverses forever, independent of the rise.
+            // autoreverses until the rise ends.
             double negativeMovement = generator.Next(100, 3000) * 0.001;
             double positiveMovement = generator.Next(100, 3000) * 0.001;
             animationFromLeft.From = new Double?(startLeft - negativeMovement);
@@ -446,6 +453,14 @@ namespace WhosWhoAtFishSchool
             ((PresentationFrameworkCollection<Timeline>)storyboard.Children).Add((Timeline)animationGrowX1);
             ((PresentationFrameworkCollection<Timeline>)storyboard.Children).Add((Timeline)animationGrowY1);
             storyboard.RepeatBehavior = new RepeatBehavior(1.0);
+            // The rise ends the storyboard, wobble included; the bubble is then above every layer
+            // and is removed.
+            storyboard.Duration = new Duration(riseRate);
+            storyboard.Completed += delegate(object sender, EventArgs e)
+            {
+                storyboard.Stop();
+                target.Children.Remove(mainCanvas);
+            };
             storyboard.Begin();
         }
 
