@@ -67,10 +67,10 @@ namespace WhosWhoAtFishSchool
             transform.ScaleY = h / this._startingHeight;
             transform.CenterX = 0;
             transform.CenterY = 0;
-            ((UIElement)Canvas_Main).RenderTransform = transform;
+            this.Canvas_Main.RenderTransform = transform;
             // Centres the scaled canvas horizontally. For example, with a host 1448 wide and
             // ScaleX 1.0, left = 724 - 724 / 2 = 362.
-            double left = w / 2 - ((FrameworkElement)Canvas_Main).Width * transform.ScaleX / 2;
+            double left = w / 2 - this.Canvas_Main.Width * transform.ScaleX / 2;
             this.SetValue(Canvas.LeftProperty, left);
         }
 
@@ -82,7 +82,7 @@ namespace WhosWhoAtFishSchool
         public void PlayMusic()
         {
             this._music = new MediaElement();
-            ((PresentationFrameworkCollection<UIElement>)((Panel)this.Canvas_Main).Children).Add((UIElement)this._music);
+            this.Canvas_Main.Children.Add(this._music);
             this._music.AutoPlay = true;
             this._music.SetSource(this._musicFile.Stream);
             this._music.MediaEnded += new RoutedEventHandler(this.MediaEnded);
@@ -393,7 +393,6 @@ namespace WhosWhoAtFishSchool
         /// </summary>
         private void MakeBubble(Canvas target, double startTop, double startLeft, TimeSpan beginTime, double scale, TimeSpan riseRate)
         {
-            Random generator = this._bubbleGenerator;
             System.IO.Stream s = this.GetType().Assembly.GetManifestResourceStream("WhosWhoAtFishSchool.AirBubble.xaml");
             string xaml;
             using (System.IO.StreamReader reader = new System.IO.StreamReader(s))
@@ -404,54 +403,54 @@ namespace WhosWhoAtFishSchool
             mainCanvas.Name = "AirBubble";
             mainCanvas.SetValue(Canvas.LeftProperty, startLeft);
             mainCanvas.SetValue(Canvas.TopProperty, startTop);
-            ((PresentationFrameworkCollection<UIElement>)((Panel)target).Children).Add((UIElement)mainCanvas);
+            target.Children.Add(mainCanvas);
 
             DoubleAnimation animationFromTop = new DoubleAnimation();
-            Storyboard.SetTarget((Timeline)animationFromTop, (DependencyObject)mainCanvas);
-            Storyboard.SetTargetProperty((Timeline)animationFromTop, new PropertyPath("(Canvas.Top)", new object[0]));
-            animationFromTop.From = new Double?(startTop);
+            Storyboard.SetTarget(animationFromTop, mainCanvas);
+            Storyboard.SetTargetProperty(animationFromTop, new PropertyPath("(Canvas.Top)"));
+            animationFromTop.From = startTop;
             // Rising 1000 px from a start of 768 or less carries the bubble past the top of every
             // layer.
-            animationFromTop.To = new Double?(startTop - 1000);
+            animationFromTop.To = startTop - 1000;
             animationFromTop.Duration = new Duration(riseRate);
 
             DoubleAnimation animationFromLeft = new DoubleAnimation();
-            Storyboard.SetTarget((Timeline)animationFromLeft, (DependencyObject)mainCanvas);
-            Storyboard.SetTargetProperty((Timeline)animationFromLeft, new PropertyPath("(Canvas.Left)", new object[0]));
+            Storyboard.SetTarget(animationFromLeft, mainCanvas);
+            Storyboard.SetTargetProperty(animationFromLeft, new PropertyPath("(Canvas.Left)"));
             animationFromLeft.AutoReverse = true;
-            animationFromLeft.RepeatBehavior = System.Windows.Media.Animation.RepeatBehavior.Forever;
+            animationFromLeft.RepeatBehavior = RepeatBehavior.Forever;
             // The sideways wobble goes 0.1 to 2.999 px to each side of startLeft. The wobble
             // autoreverses until the rise ends.
-            double negativeMovement = generator.Next(100, 3000) * 0.001;
-            double positiveMovement = generator.Next(100, 3000) * 0.001;
-            animationFromLeft.From = new Double?(startLeft - negativeMovement);
-            animationFromLeft.To = new Double?(startLeft + positiveMovement);
-            animationFromLeft.Duration = new Duration(TimeSpan.FromMilliseconds((double)generator.Next(200, 500)));
+            double negativeMovement = this._bubbleGenerator.Next(100, 3000) * 0.001;
+            double positiveMovement = this._bubbleGenerator.Next(100, 3000) * 0.001;
+            animationFromLeft.From = startLeft - negativeMovement;
+            animationFromLeft.To = startLeft + positiveMovement;
+            animationFromLeft.Duration = new Duration(TimeSpan.FromMilliseconds(this._bubbleGenerator.Next(200, 500)));
             CubicEase cubicEase = new CubicEase();
             cubicEase.EasingMode = EasingMode.EaseOut;
-            animationFromLeft.EasingFunction = (IEasingFunction)cubicEase;
+            animationFromLeft.EasingFunction = cubicEase;
 
             // Each bubble gets its own ScaleTransform. Because Storyboard.SetTarget points the
             // grow animations at this object directly, no name lookup is involved.
-            ScaleTransform scale1 = new ScaleTransform();
-            mainCanvas.RenderTransform = scale1;
-            DoubleAnimation animationGrowX1 = new DoubleAnimation();
-            animationGrowX1.Duration = (Duration)new TimeSpan(0, 0, 0, 0, 500);
-            Storyboard.SetTargetProperty((Timeline)animationGrowX1, new PropertyPath("(ScaleTransform.ScaleX)", new object[0]));
-            Storyboard.SetTarget((Timeline)animationGrowX1, (DependencyObject)scale1);
-            animationGrowX1.To = new Double?((double)scale);
-            DoubleAnimation animationGrowY1 = new DoubleAnimation();
-            animationGrowY1.Duration = (Duration)new TimeSpan(0, 0, 0, 0, 500);
-            Storyboard.SetTargetProperty((Timeline)animationGrowY1, new PropertyPath("(ScaleTransform.ScaleY)", new object[0]));
-            Storyboard.SetTarget((Timeline)animationGrowY1, (DependencyObject)scale1);
-            animationGrowY1.To = new Double?((double)scale);
+            ScaleTransform scaleTransform = new ScaleTransform();
+            mainCanvas.RenderTransform = scaleTransform;
+            DoubleAnimation animationGrowX = new DoubleAnimation();
+            animationGrowX.Duration = new TimeSpan(0, 0, 0, 0, 500);
+            Storyboard.SetTargetProperty(animationGrowX, new PropertyPath("(ScaleTransform.ScaleX)"));
+            Storyboard.SetTarget(animationGrowX, scaleTransform);
+            animationGrowX.To = scale;
+            DoubleAnimation animationGrowY = new DoubleAnimation();
+            animationGrowY.Duration = new TimeSpan(0, 0, 0, 0, 500);
+            Storyboard.SetTargetProperty(animationGrowY, new PropertyPath("(ScaleTransform.ScaleY)"));
+            Storyboard.SetTarget(animationGrowY, scaleTransform);
+            animationGrowY.To = scale;
 
             Storyboard storyboard = new Storyboard();
-            storyboard.BeginTime = new TimeSpan?(beginTime);
-            ((PresentationFrameworkCollection<Timeline>)storyboard.Children).Add((Timeline)animationFromTop);
-            ((PresentationFrameworkCollection<Timeline>)storyboard.Children).Add((Timeline)animationFromLeft);
-            ((PresentationFrameworkCollection<Timeline>)storyboard.Children).Add((Timeline)animationGrowX1);
-            ((PresentationFrameworkCollection<Timeline>)storyboard.Children).Add((Timeline)animationGrowY1);
+            storyboard.BeginTime = beginTime;
+            storyboard.Children.Add(animationFromTop);
+            storyboard.Children.Add(animationFromLeft);
+            storyboard.Children.Add(animationGrowX);
+            storyboard.Children.Add(animationGrowY);
             storyboard.RepeatBehavior = new RepeatBehavior(1.0);
             // The rise ends the storyboard, wobble included; the bubble is then above every layer
             // and is removed.
