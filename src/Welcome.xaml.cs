@@ -102,7 +102,7 @@ namespace WhosWhoAtFishSchool
         /// Fired once a second by _gameClock after Start. AddTime must run before ShowTime so the
         /// display shows the value that was just advanced.
         /// </summary>
-        public void GameClockTick(object o, EventArgs sender)
+        public void GameClockTick(object sender, EventArgs e)
         {
             AddTime();
             ShowTime();
@@ -151,7 +151,7 @@ namespace WhosWhoAtFishSchool
         /// example, 650 blinks FinnyHappy, Scaly and the sad MrsPhish, and also spawns main-layer
         /// bubbles. A roll of 0 matches none of the lower-bound-exclusive ranges that start at 0.
         /// </summary>
-        public void Each_Tick(object o, EventArgs sender)
+        public void Each_Tick(object sender, EventArgs e)
         {
             // A new Random is created on every tick.
             Random generator = new Random();
@@ -273,7 +273,7 @@ namespace WhosWhoAtFishSchool
                 for (int i = 0; i < generator.Next(3, 10); i++)
                 {
                     double randomBubbleSize = generator.Next(500, 2000) * 0.001;
-                    MakeBubble(this.BubbleLayer, 768, generator.Next(randX - 5, randX + 5), TimeSpan.FromMilliseconds(generator.Next(500, 1500)), randomBubbleSize, TimeSpan.FromSeconds(generator.Next(9, 15)));
+                    MakeBubble(this.BubbleLayer, this._startingHeight, generator.Next(randX - 5, randX + 5), TimeSpan.FromMilliseconds(generator.Next(500, 1500)), randomBubbleSize, TimeSpan.FromSeconds(generator.Next(9, 15)));
                 }
             }
 
